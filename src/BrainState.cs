@@ -31,7 +31,7 @@ public abstract class TimedBrainState : BrainState {
 			ResetTimer();
 		}
 
-		if (timer.remaining < validTime) {
+		if (timer.remaining > validTime) {
 			return false;
 		}
 
