@@ -27,7 +27,7 @@ public class RectDraw {
 	}
 
 	public static void DrawRect(Rect rect, Color color, float outline) {
-		//not even the fours, different a sides have different
+		//not even on all four sides: different sides have different
 		// width because of rounding sometimes
 		DrawRectImpl(new Rect(rect.x, rect.y, rect.width, outline), color);
 		DrawRectImpl(new Rect(rect.x, rect.y, outline, rect.height), color);
